@@ -148,9 +148,8 @@ public class GVObjetos : MonoBehaviour
 
                 if (Spritename == "poder")
                 {
-                    // A Canvas component in a bool test is true whenever it exists. So while that
-                    // canvas object is present, power is always rejected.
-                    if ((tiempoesperaDuraPoder > 0.0F) || (GameObject.Find("CamvasTiempoObjeto").GetComponent<Canvas>()))
+                    // Not while a power runs, shown by its timer canvas.
+                    if ((tiempoesperaDuraPoder > 0.0F) || (GameObject.Find("CamvasTiempoObjeto").GetComponent<Canvas>().enabled))
                     {
                         Destroy(objToSpawn.gameObject);
                         Creanuevo(objToSpawn.gameObject);

@@ -60,9 +60,8 @@ public class countdown : MonoBehaviour
             velocidad = velocidad + increase;
             GameVariables.GetComponent<GVObjetos>().velocidad = velocidad;
             Debug.Log("Niveles Total "+NivelesTotal+ "Y voy a abrir el numero "+level);
-            // Reaching Nnivelestotal completes the game, e.g. starting at 1 with 5 total,
-            // finishing level 4 completes it and level 5 is never shown.
-            if (level>=NivelesTotal) {
+            // Finishing level Nnivelestotal completes the game.
+            if (level>NivelesTotal) {
                 GameVariables.GetComponent<funciones>().JUEGOSUPERADO();
                 
             }
