@@ -52,12 +52,11 @@ public abstract class GameTest
     }
 
     // A falling object of that kind, caught in the bag.
-    protected static GameObject Catch(string kind)
+    protected static void Catch(string kind)
     {
         var falling = new GameObject("falling");
         falling.AddComponent<SpriteRenderer>().sprite = new Sprite { name = kind };
         falling.AddComponent<Rigidbody2D>();
         Land(falling, "Bolsa");
-        return falling;
     }
 }
