@@ -6,10 +6,7 @@ public class left : MonoBehaviour {
 
     public void HaPulsadoLeft()
     {
-             GameObject.Find("Character_dch").GetComponent<SpriteRenderer>().enabled = false;
                  GameObject.Find("Character_center").GetComponent<SpriteRenderer>().enabled = false;
-                    // The right sprite was just disabled, so this check always passes and "CI" is
-                    // always the clip that plays.
                     if (!(GameObject.Find("Character_dch").GetComponent<SpriteRenderer>().enabled))
                     {
                 GameObject.Find("Character_izq").GetComponent<Animation>().Play("CI");
@@ -18,6 +15,7 @@ public class left : MonoBehaviour {
                     {               
                 GameObject.Find("Character_izq").GetComponent<Animation>().Play("DI");
                     }
+             GameObject.Find("Character_dch").GetComponent<SpriteRenderer>().enabled = false;
                 GameObject.Find("Character_izq").GetComponent<SpriteRenderer>().enabled = true;
     }
 }

@@ -92,8 +92,6 @@ public class personaje_mov : MonoBehaviour
         if (donde == 1)
         {
             GameObject.Find("Character").GetComponent<Animator>().Play("IC");
-            // This second Play overrides "IC" in the same frame, so the idle state is what shows.
-            GameObject.Find("Character").GetComponent<Animator>().Play("Personaje_quieto");
             gameObject.GetComponent<personaje_mov>().dondeesta = 1;
         }
         else
@@ -102,8 +100,11 @@ public class personaje_mov : MonoBehaviour
             gameObject.GetComponent<personaje_mov>().dondeesta = 2;
 
         }
-        // The lane has already changed before this wait, so it holds nothing back.
+        // The lane has already changed before this wait; after it, "IC" gives way to the idle
+        // state, unless the character has moved on.
         yield return new WaitForSeconds(0.3F);
+        if (donde == 1 && gameObject.GetComponent<personaje_mov>().dondeesta == 1)
+            GameObject.Find("Character").GetComponent<Animator>().Play("Personaje_quieto");
 
     }
 

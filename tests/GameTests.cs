@@ -78,6 +78,11 @@ public class GameTests : GameTest
         Assert.Equal("none", character.played);
         Click("BotonI", "MoverPersonajeClick");
         Assert.Equal(0, lanes.dondeesta);
+        Click("BotonC", "MoverPersonajeClick");
+        Assert.Equal("IC", character.played);
+        Wait(0.3f);
+        Assert.Equal("Personaje_quieto", character.played);
+        Click("BotonI", "MoverPersonajeClick");
         Click("BotonD", "MoverPersonajeClick");
         Assert.Equal("ID", character.played);
         Assert.Equal(2, lanes.dondeesta);
