@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
-    const float Frame = 0.02f;
+    public const float Frame = 0.02f;
 
     public static void Main()
     {
@@ -27,6 +27,12 @@ public static class Program
         Application.Quit();
     }
 
+    // Lets that much time pass, in frames.
+    public static void Wait(float seconds)
+    {
+        for (int frame = 0; frame < Mathf.RoundToInt(seconds / Frame); frame++) Engine.Step(Frame);
+    }
+
     static void Run(string[] words)
     {
         GameObject named = GameObject.Find(string.Join(" ", words.Skip(1)));
@@ -38,7 +44,7 @@ public static class Program
                 first.SendMessage(words[2], words.Length > 3 ? words[3] : null);
                 break;
             case "wait" when hasNumber:
-                for (int frame = 0; frame < Mathf.RoundToInt(number / Frame); frame++) Engine.Step(Frame);
+                Wait(number);
                 break;
             case "land" when first != null && words.Length == 2:
                 var falling = UnityEngine.Object.FindObjectsOfType<Rigidbody2D>().FirstOrDefault();

@@ -11,8 +11,6 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
-    const float Frame = 0.02f;
-
     static GameTest()
     {
         Application.persistentDataPath = Directory.CreateTempSubdirectory("catch-game-").FullName;
@@ -29,7 +27,7 @@ public abstract class GameTest
         SaveSystem.SetFloat("MusicaON", musica);
         SaveSystem.SetInt("BestScore", best);
         SceneManager.LoadScene(scene);
-        Engine.Step(Frame);
+        Engine.Step(Program.Frame);
     }
 
     protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
@@ -37,18 +35,15 @@ public abstract class GameTest
     protected static void Click(string button, string method, string arg = null)
     {
         GameObject.Find(button).SendMessage(method, arg);
-        Engine.Step(Frame);
+        Engine.Step(Program.Frame);
     }
 
-    protected static void Wait(float seconds)
-    {
-        for (int frame = 0; frame < Mathf.RoundToInt(seconds / Frame); frame++) Engine.Step(Frame);
-    }
+    protected static void Wait(float seconds) => Program.Wait(seconds);
 
     protected static void Land(GameObject falling, string target)
     {
         GameObject.Find(target).SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = falling });
-        Engine.Step(Frame);
+        Engine.Step(Program.Frame);
     }
 
     // A falling object of that kind, caught in the bag.
