@@ -34,7 +34,7 @@ public class GVObjetos : MonoBehaviour
     void Start()
     {
         // A missing key reads as zero, so a first run starts with a best score of zero.
-        BestScore = (SaveSystem.GetInt("BestScore"));
+        BestScore = SaveSystem.GetInt("BestScore");
         GetComponent<funciones>().SpliteVidas(vidas);
         GameObject.Find("gameOver").GetComponent<Canvas>().enabled = false;
         GameObject.Find("CamvasTiempoObjeto").GetComponent<Canvas>().enabled = false;
@@ -46,7 +46,7 @@ public class GVObjetos : MonoBehaviour
         string NextFondo;
         // Fondo2 up to FondoN are shrunk to zero scale, and only Fondo1 stays visible. Each named
         // object must exist or Find returns null and this throws.
-        for (int i = 2; i < GetComponent<GVObjetos>().Nnivelestotal + 1; i++)
+        for (int i = 2; i < Nnivelestotal + 1; i++)
         {
 
             NextFondo = "Fondo" + i;
@@ -54,7 +54,7 @@ public class GVObjetos : MonoBehaviour
         }
 
         // The key is named MusicaON, but a stored 1 means the music is muted.
-        MusicaOFF = (SaveSystem.GetInt("MusicaON"));
+        MusicaOFF = SaveSystem.GetInt("MusicaON");
         Debug.Log(MusicaOFF);
         if (MusicaOFF == 1)
         {
@@ -95,7 +95,6 @@ public class GVObjetos : MonoBehaviour
         // the scene.
         GameObject objCopy = GameObject.Find(valor);
 
-        string colname2 = objCopy.gameObject.name;
         // para que estén mas distribuidos los espacios
         int randomplace = Random.Range(0, 3);
         destino = GameObject.Find("PuntoI");
@@ -103,24 +102,20 @@ public class GVObjetos : MonoBehaviour
         if (randomplace == 1) destino = GameObject.Find("PuntoC");
         if (randomplace == 2) destino = GameObject.Find("PuntoD");
 
-        if (colname2 != "Suelo")
+        if (objCopy.name != "Suelo")
         {
-            string Orname = objCopy.name;
-
             /*asi lo hacemos con el objeto para que solo exista el padre*/
 
-            objToSpawn = new GameObject(Orname);
+            objToSpawn = new GameObject(objCopy.name);
             objToSpawn.AddComponent<SpriteRenderer>();
             objToSpawn.AddComponent<Rigidbody2D>();
             objToSpawn.AddComponent<BoxCollider2D>();
 
             objToSpawn.GetComponent<SpriteRenderer>().sprite = objCopy.GetComponent<SpriteRenderer>().sprite;
 
-            string Spritename1 = objToSpawn.GetComponent<SpriteRenderer>().sprite.name;
-
             objToSpawn.GetComponent<SpriteRenderer>().sortingLayerName = "delante";
 
-            objToSpawn.GetComponent<Rigidbody2D>().gravityScale = (float)velocidad;
+            objToSpawn.GetComponent<Rigidbody2D>().gravityScale = velocidad;
             objToSpawn.GetComponent<Transform>().position = destino.GetComponent<Transform>().position;
             // Every spawned object uses obj0's collider size, whatever its sprite is.
             objToSpawn.GetComponent<BoxCollider2D>().size = GameObject.Find("obj0").GetComponent<BoxCollider2D>().size;
@@ -141,8 +136,8 @@ public class GVObjetos : MonoBehaviour
                     // recursion only ends when a different object is drawn.
                     if ((tiempoesperaReloj > 0.0F) || (Nivel<3))
                     {
-                        Destroy(objToSpawn.gameObject);
-                        Creanuevo(objToSpawn.gameObject);
+                        Destroy(objToSpawn);
+                        Creanuevo(objToSpawn);
                     }
                 }
 
@@ -151,8 +146,8 @@ public class GVObjetos : MonoBehaviour
                     // Not while a power runs, shown by its timer canvas.
                     if ((tiempoesperaDuraPoder > 0.0F) || (GameObject.Find("CamvasTiempoObjeto").GetComponent<Canvas>().enabled))
                     {
-                        Destroy(objToSpawn.gameObject);
-                        Creanuevo(objToSpawn.gameObject);
+                        Destroy(objToSpawn);
+                        Creanuevo(objToSpawn);
                     }
                 }
 
@@ -162,8 +157,8 @@ public class GVObjetos : MonoBehaviour
                     // running.
                     if ((tiempoesperaVida > 0.0F) || (Nivel<2))
                     {
-                        Destroy(objToSpawn.gameObject);
-                        Creanuevo(objToSpawn.gameObject);
+                        Destroy(objToSpawn);
+                        Creanuevo(objToSpawn);
                     }
                 }
             }

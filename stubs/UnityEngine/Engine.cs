@@ -47,7 +47,6 @@ namespace UnityEngine
             AddComponent<Transform>();
         }
 
-        public GameObject gameObject => this;
         public Transform transform => GetComponent<Transform>();
 
         public static GameObject Find(string name) => all.FirstOrDefault(g => !g.destroyed && g.name == name);
