@@ -8,21 +8,21 @@ public class Cesta : MonoBehaviour
     void OnCollisionEnter2D(Collision2D coll)
     {
         GameObject GV = GameObject.Find("GameVariables");
-        GVObjetos scrupt = GV.GetComponent<GVObjetos>();
+        GVObjetos variables = GV.GetComponent<GVObjetos>();
         GameObject objetocomido = coll.gameObject;
         GameObject.Find("Alsaco").GetComponent<AudioSource>().Play();
         GameObject.Find("Bolsa").GetComponent<Animator>().Play("sacudebolsa");
         string nombreelemento = objetocomido.GetComponent<SpriteRenderer>().sprite.name;
-        scrupt.Creanuevo(objetocomido);
+        variables.Creanuevo(objetocomido);
         // Sprite names carry the item kind before the first comma, e.g. "food,3" gives "food"; a
         // name without a comma is used whole.
         string[] words = nombreelemento.Split(',');
         nombreelemento = words[0];
         if (nombreelemento == "food")
         {
-            int puntos = scrupt.Puntos;
+            int puntos = variables.Puntos;
             puntos = puntos + 10;
-            scrupt.Puntos=puntos;
+            variables.Puntos=puntos;
             GameObject.Find("Score").GetComponent<Text>().text = "SCORE: " + puntos;
             int recordscore = GameObject.Find("GameVariables").GetComponent<GVObjetos>().BestScore;
             // A new record needs more than max(BestScore, 100), e.g. BestScore 40 still needs over
@@ -56,9 +56,9 @@ public class Cesta : MonoBehaviour
             }
             else
             {
-                int vidascontexto = scrupt.vidas;
+                int vidascontexto = variables.vidas;
                 vidascontexto = vidascontexto - 1;
-                scrupt.vidas = vidascontexto;
+                variables.vidas = vidascontexto;
                 GameObject.Find("GameVariables").GetComponent<funciones>().SpliteVidas(vidascontexto);
                 if (vidascontexto == 0)
                 {
@@ -67,24 +67,24 @@ public class Cesta : MonoBehaviour
             }
         }
 
-        Debug.Log(scrupt.tiempoesperaPoder+" - "+ nombreelemento);
-        // Accepted only once tiempoesperaPoder is below zero; it then starts a 40 s wait and a 20
-        // s duration.
-        if (nombreelemento == "poder" && scrupt.tiempoesperaPoder <0f) { 
+        Debug.Log(variables.tiempoesperaPoder+" - "+ nombreelemento);
+        // Accepted only once tiempoesperaPoder is below zero; it then starts a wait of
+        // CuantoDebeesperarFuerza (40 s) and a 20 s duration.
+        if (nombreelemento == "poder" && variables.tiempoesperaPoder <0f) { 
             GameObject.Find("Character").GetComponent<Animator>().speed = 3.5f;
-            scrupt.tiempoesperaPoder = 40f;
-            scrupt.tiempoesperaDuraPoder = 20f;
+            variables.tiempoesperaPoder = variables.CuantoDebeesperarFuerza;
+            variables.tiempoesperaDuraPoder = 20f;
             GameObject.Find("CamvasTiempoObjeto").GetComponent<Canvas>().enabled = true;
             GameObject.Find("TiempoAnimacion").GetComponent<Animator>().Play("TiempoObjeto");
         }
         if (nombreelemento == "corazon")
         {
-            int vidascontexto = scrupt.vidas;
+            int vidascontexto = variables.vidas;
             vidascontexto = vidascontexto + 1;
-            scrupt.tiempoesperaVida = 30f;
+            variables.tiempoesperaVida = 30f;
             // Lives cap at 10, matching the ten heart images; the wait still resets when capped.
             if (vidascontexto <= 10) {
-                scrupt.vidas = vidascontexto;
+                variables.vidas = vidascontexto;
                 GameObject.Find("GameVariables").GetComponent<funciones>().SpliteVidas(vidascontexto);
                 GameObject.Find("corazonCogido").GetComponent<Animator>().Play("ObjetoCogido");
             }
@@ -92,13 +92,13 @@ public class Cesta : MonoBehaviour
         }
         if (nombreelemento == "reloj")
         {
-            float velocidaaux = scrupt.velocidad;
+            float velocidaaux = variables.velocidad;
             velocidaaux = velocidaaux - 0.05f;
-            scrupt.tiempoesperaReloj = 30f;
+            variables.tiempoesperaReloj = 30f;
             // Each clock lowers velocidad by 0.05 but never to 0.3 or below, e.g. 0.34 stays 0.34.
             if (velocidaaux > 0.3f)
             {
-                scrupt.velocidad = velocidaaux;
+                variables.velocidad = velocidaaux;
             }
 
 
