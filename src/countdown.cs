@@ -42,7 +42,7 @@ public class countdown : MonoBehaviour
         PrimeraAnimaciontitulo= PrimeraAnimaciontitulo- Time.deltaTime;
         if (PrimeraAnimaciontitulo < 0f && solounavez==1)
         {
-            StartCoroutine(camBioNivel(1));
+            StartCoroutine(cambioNivel(1));
             solounavez = 0;
         }
          
@@ -67,13 +67,13 @@ public class countdown : MonoBehaviour
             }
             else
             {
-                StartCoroutine(camBioNivel(level));
+                StartCoroutine(cambioNivel(level));
             }
            
         }
     }
 
-    IEnumerator camBioNivel(int cualMuestro)
+    IEnumerator cambioNivel(int cualMuestro)
     {
         // Level 1 has no earlier background. Other levels hide Fondo(n-1) with zero scale and show
         // Fondo n.
