@@ -26,8 +26,6 @@ public class personaje_mov : MonoBehaviour
         
         sigue = 1;
 
-        sigue = 1;
-
           if ((elqueesta) == 2)
           { como = "D"; }
           if ((elqueesta) == 1)
@@ -77,14 +75,14 @@ public class personaje_mov : MonoBehaviour
         GameObject.Find("Character").GetComponent<Animator>().Play("CD");
         // A zero-second wait still puts off the lane update until the next frame.
         yield return new WaitForSeconds(0.0F);
-        gameObject.GetComponent<personaje_mov>().dondeesta = 2;
+        dondeesta = 2;
 
     }
     private IEnumerator CI()
     {
         GameObject.Find("Character").GetComponent<Animator>().Play("CI");
         yield return new WaitForSeconds(0.0F);
-        gameObject.GetComponent<personaje_mov>().dondeesta = 0;
+        dondeesta = 0;
     }
 
     private IEnumerator IC(int donde)
@@ -92,18 +90,18 @@ public class personaje_mov : MonoBehaviour
         if (donde == 1)
         {
             GameObject.Find("Character").GetComponent<Animator>().Play("IC");
-            gameObject.GetComponent<personaje_mov>().dondeesta = 1;
+            dondeesta = 1;
         }
         else
         {
             GameObject.Find("Character").GetComponent<Animator>().Play("ID");
-            gameObject.GetComponent<personaje_mov>().dondeesta = 2;
+            dondeesta = 2;
 
         }
         // The lane has already changed before this wait; after it, "IC" gives way to the idle
         // state, unless the character has moved on.
         yield return new WaitForSeconds(0.3F);
-        if (donde == 1 && gameObject.GetComponent<personaje_mov>().dondeesta == 1)
+        if (donde == 1 && dondeesta == 1)
             GameObject.Find("Character").GetComponent<Animator>().Play("Personaje_quieto");
 
     }
@@ -116,12 +114,12 @@ public class personaje_mov : MonoBehaviour
         {           
         GameObject.Find("Character").GetComponent<Animator>().Play("DC");
             yield return new WaitForSeconds(0.0F);
-            gameObject.GetComponent<personaje_mov>().dondeesta = 1;
+            dondeesta = 1;
         }
         else
             {
             GameObject.Find("Character").GetComponent<Animator>().Play("DI");
-            gameObject.GetComponent<personaje_mov>().dondeesta = 0;
+            dondeesta = 0;
         }
     }
 
