@@ -34,9 +34,8 @@ public class funciones : MonoBehaviour
     {
         GameObject.Find("fondoMusical").GetComponent<AudioSource>().Stop();
         GameObject.Find("GameOver").GetComponent<AudioSource>().Play();
-        int pp = GameObject.Find("GameVariables").GetComponent<GVObjetos>().Puntos;
-        string PP = string.Empty + pp;
-        GameObject.Find("PUNTOS").GetComponent<Text>().text = PP;
+        int puntos = GameObject.Find("GameVariables").GetComponent<GVObjetos>().Puntos;
+        GameObject.Find("PUNTOS").GetComponent<Text>().text = string.Empty + puntos;
         string LevelFinal = "LEVEL " + GameObject.Find("GameVariables").GetComponent<GVObjetos>().Nivel;
         GameObject.Find("levelText").GetComponent<Text>().text = LevelFinal;
         // Freezing time also halts countdown timers and physics.
@@ -45,7 +44,7 @@ public class funciones : MonoBehaviour
         // Saved only when Cesta flagged a new record during this game.
         if (GameObject.Find("GameVariables").GetComponent<GVObjetos>().hayScore == 1)
         {
-            SaveSystem.SetInt("BestScore", pp);
+            SaveSystem.SetInt("BestScore", puntos);
             GameObject.Find("bestscoreimg").GetComponent<Canvas>().enabled = true;
             GameObject.Find("SCRORE").GetComponent<Text>().text="BEST SCORE";
             GameObject.Find("SCRORE").GetComponent<Text>().fontSize = 40;
@@ -68,12 +67,11 @@ public class funciones : MonoBehaviour
     {
         Time.timeScale = 0f;
         // Reads GVObjetos from this same object, so funciones must sit on GameVariables.
-        float initialTime = GetComponent<GVObjetos>().tiempoTranscurridoTotal;
+        float totalTime = GetComponent<GVObjetos>().tiempoTranscurridoTotal;
         // Rounded to whole seconds before formatting.
-        int initialTimeInt = Mathf.RoundToInt(initialTime);
-        string textTime = CalcularTiempo(initialTimeInt);
-        string _minutosmuestra= textTime;
-        GameObject.Find("Minutos").GetComponent<Text>().text = _minutosmuestra;
+        int totalTimeInt = Mathf.RoundToInt(totalTime);
+        string textTime = CalcularTiempo(totalTimeInt);
+        GameObject.Find("Minutos").GetComponent<Text>().text = textTime;
         int scorefinal = GetComponent<GVObjetos>().Puntos;
         GameObject.Find("Scorefinal").GetComponent<Text>().text = scorefinal + " pts.";
         GameObject.Find("finalJuego").GetComponent<AudioSource>().Play();
