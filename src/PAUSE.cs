@@ -25,8 +25,8 @@ public class PAUSE : MonoBehaviour
        
         // Calls CamvasPause before the mute state is read.
         GameObject.Find("GameVariables").GetComponent<funciones>().CamvasPause();
-        bool mutedopcional = GameObject.Find("fondoMusical").GetComponent<AudioSource>().mute;
-        if (mutedopcional == true)
+        bool muted = GameObject.Find("fondoMusical").GetComponent<AudioSource>().mute;
+        if (muted == true)
         {
             GameObject.Find("GameVariables").GetComponent<funciones>().enciende_musica();
             // 0 means music on and 1 means muted, the same encoding the Awake methods use.

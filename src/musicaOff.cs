@@ -12,8 +12,8 @@ public class musicaOff : MonoBehaviour
 
     public void musicaoff()
     {
-        bool mutedopcional =GameObject.Find("Main Camera").GetComponent<AudioSource>().mute;
-        if (mutedopcional)
+        bool muted =GameObject.Find("Main Camera").GetComponent<AudioSource>().mute;
+        if (muted)
         {
             GameObject.Find("Main Camera").GetComponent<AudioSource>().mute = false;
             // The value is written with SetFloat but read back with GetInt elsewhere.
