@@ -8,8 +8,8 @@ public class comenzar_nuevo : MonoBehaviour
     /// </summary>
     public void comenzardenuevo()
     {
-        string empezar = gameObject.name;
-        if (empezar == "COMENZAR")
+        string nombreBoton = gameObject.name;
+        if (nombreBoton == "COMENZAR")
         {
             // Pause and game over set timeScale to 0, so it is reset before loading.
             Time.timeScale = 1.0f;
