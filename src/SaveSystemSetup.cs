@@ -11,7 +11,7 @@ public class SaveSystemSetup : MonoBehaviour
         SaveSystem.Initialize(fileName);
         if (dontDestroyOnLoad)
         {
-            DontDestroyOnLoad(transform.gameObject);
+            DontDestroyOnLoad(gameObject);
         }
     }
 
