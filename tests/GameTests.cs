@@ -71,7 +71,7 @@ public class GameTests : GameTest
         GameObject.Find("BotonD").SendMessage("MoverPersonajeClick");
         Assert.Equal("CD", character.played);
         Assert.Equal(1, lanes.dondeesta);
-        Engine.Step(0.02f);
+        Engine.Step(Program.Frame);
         Assert.Equal(2, lanes.dondeesta);
         character.Play("none");
         Click("BotonD", "MoverPersonajeClick");
@@ -205,7 +205,7 @@ public class GameTests : GameTest
         Time.timeScale = 0f;
         GameObject.Find("MENU").SendMessage("comenzardenuevo");
         Assert.Equal(1f, Time.timeScale);
-        Engine.Step(0.02f);
+        Engine.Step(Program.Frame);
         Assert.Equal("Comienzo", SceneManager.GetActiveScene().name);
         Open("juego");
         Click("COMENZAR", "comenzardenuevo");

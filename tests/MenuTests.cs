@@ -28,7 +28,7 @@ public class MenuTests : GameTest
         Assert.True(Get<AudioSource>("Main Camera").mute);
         Assert.Equal(1, SaveSystem.GetInt("MusicaON"));
         SceneManager.LoadScene("Comienzo");
-        Engine.Step(0.02f);
+        Engine.Step(Program.Frame);
         Assert.True(Get<AudioSource>("Main Camera").mute);
         Click("Menu", "musicaoff");
         Assert.False(Get<AudioSource>("Main Camera").mute);
@@ -40,10 +40,10 @@ public class MenuTests : GameTest
     {
         Open("Comienzo");
         Engine.Axes["Horizontal"] = 0.5f;
-        Engine.Step(0.02f);
-        Engine.Step(0.02f);
+        Engine.Step(Program.Frame);
+        Engine.Step(Program.Frame);
         Engine.Axes.Remove("Horizontal");
-        Engine.Step(0.02f);
+        Engine.Step(Program.Frame);
         Assert.Equal(1f, GameObject.Find("Menu").transform.eulerAngles.y);
     }
 }
